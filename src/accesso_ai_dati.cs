@@ -1,9 +1,10 @@
 /*
  * Runs SQL queries against an Access database file, by default db.mdb beside the running assembly,
  * and returns the results as a DataSet. Every query opens its own OleDb connection through cn()
- * and closes it in a finally block, so instances keep no connection between calls. Both
- * EseguiComandoSQL overloads return null when the query fails, and the second also passes back the
- * error text. The two static XML documents are shared by all code in the process.
+ * and closes it in a finally block, so instances keep no connection between calls. Every
+ * EseguiComandoSQL overload returns null when the query fails; the second also passes back the
+ * error text, and the third binds ? parameters by position. The two static XML documents are
+ * shared by all code in the process.
  */
 using System;
 using System.IO;
@@ -136,6 +137,36 @@ namespace CreazioneOfferta
 
 
 
+            }
+            finally
+            {
+                //chiusura della connessione al DB
+                con.Close();
+            }
+            return ds;
+        }
+
+        /// <summary>
+        /// Esegue una query con parametri posizionali (?), passati nell'ordine in cui compaiono
+        /// </summary>
+        public DataSet EseguiComandoSQL(string sqlString, params object[] parametri)
+        {
+            DataSet ds = new DataSet();
+            OleDbConnection con = cn();
+
+            try
+            {
+                OleDbCommand cmd = new OleDbCommand(sqlString, con);
+                foreach (object parametro in parametri)
+                {
+                    cmd.Parameters.AddWithValue("?", parametro);
+                }
+                OleDbDataAdapter da = new OleDbDataAdapter(cmd);
+                da.Fill(ds);
+            }
+            catch (Exception)
+            {
+                ds = null;
             }
             finally
             {
