@@ -54,6 +54,12 @@ namespace CreazioneOfferta
 		/// </summary>
 		public cercaRicetta(string indice_Riga_Tabella, string categoria_Ricetta)
 		{
+			//
+			// The InitializeComponent() call is required for Windows Forms designer support.
+			// It comes first, so that the title set below is not overwritten by its default.
+			//
+			InitializeComponent();
+			
 			if (categoria_Ricetta.Equals("PRIMO"))
 			{
 				this.categoriaRicetta = "PRIMO";
@@ -88,11 +94,6 @@ namespace CreazioneOfferta
 			// Copied verbatim into the first element of the returned array, so the caller can tell
 			// which of its rows the choice belongs to.
 			this.indiceRigaTabella = indice_Riga_Tabella;
-			
-			//
-			// The InitializeComponent() call is required for Windows Forms designer support.
-			//
-			InitializeComponent();
 		}
 		
 		//
