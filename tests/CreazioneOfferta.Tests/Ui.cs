@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using CreazioneOfferta;
 using Mono.Data.Sqlite;
 
 namespace CreazioneOfferta.Tests
@@ -150,14 +149,12 @@ namespace CreazioneOfferta.Tests
             };
         }
 
-        public static void Sql(string sql, params object[] valori)
+        public static void Sql(string sql)
         {
             using (SqliteConnection con = new SqliteConnection("Data Source=" + Path.Combine(Cartella, "db.mdb")))
             {
                 con.Open();
-                SqliteCommand cmd = new SqliteCommand(sql, con);
-                foreach (object valore in valori) cmd.Parameters.Add(new SqliteParameter { Value = valore });
-                cmd.ExecuteNonQuery();
+                new SqliteCommand(sql, con).ExecuteNonQuery();
             }
         }
 
