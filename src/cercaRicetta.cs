@@ -273,6 +273,11 @@ namespace CreazioneOfferta
 			DataSet tabella = a.EseguiComandoSQL("select * from Ricette where categoriaRicetta='" + categoriaRicetta + "' " + t1 + " " + t2 + " order by nomeRicetta asc");
 			// Clearing first keeps a repeated search from appending to the previous results.
 			this.dataGridView1.Rows.Clear();
+			if (tabella == null)
+			{
+				MessageBox.Show("errore in fase di lettura", "Attenzione!");
+				return;
+			}
 			foreach (DataRow riga in tabella.Tables[0].Rows)
 			{
 				// The fields are joined with '~' and split again into four cells for id, codice,

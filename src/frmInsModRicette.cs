@@ -612,6 +612,12 @@ namespace CreazioneOfferta
 
                 accesso_ai_dati db = new accesso_ai_dati();
                 DataSet dsRicetta = db.EseguiComandoSQL("select * from ricette where id=" + idRicetta);
+                if (dsRicetta == null)
+                {
+                    MessageBox.Show("errore in fase di lettura", "Attenzione!");
+                    this.Close();
+                    return;
+                }
                 DataRow r = dsRicetta.Tables[0].Rows[0];
                 t2.Text = r[2].ToString(); //codice
                 t1.Text = r[1].ToString(); //categoria ricetta
@@ -756,7 +762,7 @@ namespace CreazioneOfferta
             }
             accesso_ai_dati db = new accesso_ai_dati();
             DataSet ds = db.EseguiComandoSQL(sql);
-            if (ds.Tables[0].Rows.Count == 0)
+            if (ds == null || ds.Tables[0].Rows.Count == 0)
             {
                 ret = false;
             }
@@ -1101,6 +1107,7 @@ namespace CreazioneOfferta
             if (t1.Text.Trim().ToUpper().Equals("PRIMO"))
             {
                 ds = db.EseguiComandoSQL("select * from classificazioneRicetta where portata = '" + t1.Text.Trim().Replace("'", "''") + "' and classificazione =1");
+                if (ds == null) return;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
                     r = row;
@@ -1108,6 +1115,7 @@ namespace CreazioneOfferta
                 } 
 
                 ds = db.EseguiComandoSQL("select * from classificazioneRicetta where portata = '" + t1.Text.Trim().Replace("'", "''") + "' and classificazione =2");
+                if (ds == null) return;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
                     r = row;
@@ -1117,6 +1125,7 @@ namespace CreazioneOfferta
             if (t1.Text.Trim().ToUpper().Equals("SECONDO"))
             {
                 ds = db.EseguiComandoSQL("select * from classificazioneRicetta where portata = '" + t1.Text.Trim().Replace("'", "''") + "' and classificazione =1");
+                if (ds == null) return;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
                     r = row;
@@ -1128,6 +1137,7 @@ namespace CreazioneOfferta
             if (t1.Text.Trim().ToUpper().Equals("CONTORNO"))
             {
                 ds = db.EseguiComandoSQL("select * from classificazioneRicetta where portata = '" + t1.Text.Trim().Replace("'", "''") + "' and classificazione =1");
+                if (ds == null) return;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
                     r = row;

@@ -28,6 +28,7 @@ namespace CreazioneOfferta
             accesso_ai_dati db = new accesso_ai_dati();
             DataSet ds = db.EseguiComandoSQL("select r.idDerrata, d.codice, d.prodotto, r.unitaDiMisura, r.quantita " +
                 "from relazioneRicettaDerrate r left join derrate d on d.id = r.idDerrata where r.idRicetta = ?", idRicetta);
+            if (ds == null) return elenco;
             foreach (DataRow r in ds.Tables[0].Rows)
             {
                 ingrediente ing = new ingrediente();

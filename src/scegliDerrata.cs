@@ -43,6 +43,7 @@ namespace CreazioneOfferta
             // The leading empty item lets the user go back to "any category"; the second column of
             // each row is the name shown.
             fcat.Items.Add("");
+            if (ds == null) return;
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 fcat.Items.Add(dr[1].ToString());
@@ -119,6 +120,11 @@ namespace CreazioneOfferta
 
             // Results replace the previous rows.
             dataGridView1.Rows.Clear();
+            if (ds == null)
+            {
+                MessageBox.Show("errore in fase di lettura", "Attenzione!");
+                return;
+            }
 
 
 
@@ -239,6 +245,7 @@ namespace CreazioneOfferta
                 ds = acc.EseguiComandoSQL("select * from subCategoriaAlimenti where categoriaAlimento='"+val+"' ");
 
                 subClas.Items.Add("");
+                if (ds == null) return;
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     subClas.Items.Add(dr[2].ToString());

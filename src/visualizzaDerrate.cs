@@ -81,6 +81,11 @@ namespace CreazioneOfferta
 			// Sorted by categoria, sub_cat and prodotto, so products of the same category and
 			// subcategory sit together.
 			DataSet zzz = a.EseguiComandoSQL("select * from selDerrate order by categoria,sub_cat,prodotto");
+			if (zzz == null)
+			{
+				MessageBox.Show("errore in fase di lettura", "Attenzione!");
+				return;
+			}
 			StringBuilder sb_html = new StringBuilder();
 			
 			// The link calls the page's window.print, so printing is handled by the browser

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -292,6 +293,51 @@ namespace CreazioneOfferta.Tests
             Assert.Equal(new[] { "C1", "C2", "C4", "C3" }, Enumerable.Range(0, 4).Select(i => valori[i * 19]));
             Assert.Equal(new[] { "C1", "A", "A", "Pane &amp; burro", "m", "l", "dop", "igp", "eq", "bio", "g", "c", "p", "i", "i1", "i2", "i3", "ac", "&lt;n&gt;" }, valori.Take(19));
             Assert.Equal(new[] { "Codice", "Classificazione1", "Classificazione2", "Descrizione Prodotto" }, titoli.Take(4));
+        }
+
+        [Fact]
+        public void Senza_database_ogni_lettura_mostra_un_errore_e_nessun_form_si_interrompe()
+        {
+            List<string> messaggi = new List<string>();
+            string db = Path.Combine(Cartella, "db.mdb");
+            string ricetta = "insert into Ricette (categoriaRicetta, codice, nomeRicetta) values ('PRIMO', 'P01', 'Lasagne')";
+            Esegui(form1 =>
+            {
+                Sql(ricetta);
+                C<ComboBox>(form1, "fcat").Text = "PRIMO";
+                Rispondi(f => { File.Delete(db); Clicca(f, "button4"); Clicca(f, "button2"); }, Premi("OK", messaggi));
+                Clicca(form1, "bCercaRicetta");
+
+                Sql(File.ReadAllText(Path.Combine(Cartella, "db.sql")) + ricetta);
+                Rispondi(f => { File.Delete(db); CliccaCella(f, 3, 0); }, f => { }, Premi("OK", messaggi));
+                Clicca(form1, "bCercaRicetta");
+
+                Rispondi(Premi("OK", messaggi));
+                Clicca(form1, "bDerrate");
+
+                Sql(File.ReadAllText(Path.Combine(Cartella, "db.sql")) + "insert into categoriaAlimenti (categoria) values ('Cereali')");
+                Rispondi(f =>
+                {
+                    Clicca(f, "button1");
+                    C<ComboBox>(f, "t1").Text = "PRIMO";
+                    C<TextBox>(f, "t2").Text = "P02";
+                    Clicca(f, "salvaModifica");
+                    Clicca(f, "button2");
+                },
+                f => { Clicca(f, "bScegli"); Clicca(f, "bAnnulla"); },
+                f =>
+                {
+                    File.Delete(db);
+                    C<ComboBox>(f, "fcat").Text = "Cereali";
+                    Clicca(f, "button1");
+                    Clicca(f, "button2");
+                },
+                Premi("OK", messaggi),
+                Premi("OK", messaggi));
+                Clicca(form1, "bNuovaRicetta");
+            });
+            Assert.Equal(Enumerable.Repeat("errore in fase di lettura", 4), messaggi.Take(4));
+            Assert.StartsWith("Inserire almeno un ingrediente!\r\nSelezionare la Classificazione1!", messaggi[4]);
         }
     }
 }
