@@ -319,7 +319,7 @@ namespace CreazioneOfferta
 		
 		void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
-		       if(dataGridView1.Rows.Count > 0)
+		       if(dataGridView1.Rows.Count > 0 && e.RowIndex >= 0)
 		       {
 		       	// Column 3 is the Seleziona button column; clicks on any other cell are ignored.
 		       	if (e.ColumnIndex == 3)

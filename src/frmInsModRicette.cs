@@ -935,7 +935,7 @@ namespace CreazioneOfferta
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             
-            if (dataGridView1.Rows.Count > 0)
+            if (dataGridView1.Rows.Count > 0 && e.RowIndex >= 0)
             {
                 string idRigaTabella = dataGridView1[0, e.RowIndex].Value.ToString();
 

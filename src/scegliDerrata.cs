@@ -165,7 +165,7 @@ namespace CreazioneOfferta
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
 
-            if (dataGridView1.Rows.Count > 0)
+            if (dataGridView1.Rows.Count > 0 && e.RowIndex >= 0)
             {
 
                 // Column 5 is the Seleziona button column; clicks on other cells are ignored.

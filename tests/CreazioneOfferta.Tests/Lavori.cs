@@ -42,6 +42,7 @@ namespace CreazioneOfferta.Tests
                     perNome = Griglia(f);
                     Clicca(f, "button3");
                     tutte = Griglia(f);
+                    CliccaCella(f, 3, -1);
                     CliccaCella(f, 3, 1);
                     scelta = Form1.risultato_scelta;
                 },
@@ -168,6 +169,7 @@ namespace CreazioneOfferta.Tests
                     Clicca(f, "button1");
                     dopoAggiunta = Griglia(f);
                     CliccaCella(f, 5, 1);
+                    CliccaCella(f, 6, -1);
                     CliccaCella(f, 6, 0);
                     Clicca(f, "salvaModifica");
                 },
@@ -225,6 +227,7 @@ namespace CreazioneOfferta.Tests
                     filtrate = Griglia(f);
                     Clicca(f, "button3");
                     tutte = Griglia(f);
+                    CliccaCella(f, 5, -1);
                     CliccaCella(f, 5, 1);
                 },
                 f => Clicca(f, "button2"));
