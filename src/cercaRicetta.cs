@@ -280,10 +280,9 @@ namespace CreazioneOfferta
 			}
 			foreach (DataRow riga in tabella.Tables[0].Rows)
 			{
-				// The fields are joined with '~' and split again into four cells for id, codice,
-				// descrizione and the button column, whose caption becomes seleziona.
-				string tutto = (riga[0].ToString() + "~" + riga["codice"].ToString() + "~" + riga["nomeRicetta"].ToString() + "~seleziona");
-				string [] vet = tutto.Split((char) ('~'));
+				// Four cells for id, codice, descrizione and the button column, whose caption
+				// becomes seleziona.
+				string [] vet = {riga[0].ToString(), riga["codice"].ToString(), riga["nomeRicetta"].ToString(), "seleziona"};
 				this.dataGridView1.Rows.Add(vet);
 			}
 		}
@@ -336,9 +335,7 @@ namespace CreazioneOfferta
 		       		
             		// Example: row index 4 with recipe 12, code P01 and name Lasagne gives the
             		// array {"4", "12", "P01", "Lasagne"}.
-            		string tutto = (indice_riga + "~" + id_ricetta + "~" + cod + "~" + descrizione);
-            		
-            		string[] poLaRe = tutto.Split('~');
+            		string[] poLaRe = {indice_riga, id_ricetta, cod, descrizione};
             		
             		
             		

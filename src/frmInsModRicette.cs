@@ -581,16 +581,7 @@ namespace CreazioneOfferta
 
             foreach (ingrediente ing in ElencoIngredienti)
             {
-                string sInsert = "";
-                sInsert += ing.idRigaTabella + "~";
-                sInsert += ing.codiceDerrata + "~";
-                sInsert += ing.descrizioneDerrata + "~";
-                sInsert += ing.unitaDiMisura + "~";
-                sInsert += ing.quantita + "~";
-                sInsert += "Modifica~";
-                sInsert += "Elimina~";
-                sInsert += ing.idDerrata;
-                string[] riga = sInsert.Split('~');
+                string[] riga = { ing.idRigaTabella, ing.codiceDerrata, ing.descrizioneDerrata, ing.unitaDiMisura, ing.quantita, "Modifica", "Elimina", ing.idDerrata };
 
                 dataGridView1.Rows.Add(riga);
             }

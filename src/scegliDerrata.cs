@@ -131,9 +131,9 @@ namespace CreazioneOfferta
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
 
-                // The six pieces become the grid's six cells in column order: hidden id, code,
+                // The six values become the grid's six cells in column order: hidden id, code,
                 // product, "categoria-sub_cat", brand and the button text.
-                string[] item = (dr[0].ToString() + "~" + dr["codice"].ToString() + "~" + dr["prodotto"].ToString() + "~" + dr["categoria"].ToString() + "-" + dr["sub_cat"].ToString() + "~" + dr["marchio"].ToString() + "~seleziona").Split('~');
+                string[] item = { dr[0].ToString(), dr["codice"].ToString(), dr["prodotto"].ToString(), dr["categoria"].ToString() + "-" + dr["sub_cat"].ToString(), dr["marchio"].ToString(), "seleziona" };
                 dataGridView1.Rows.Add(item);
 
             }
@@ -173,8 +173,7 @@ namespace CreazioneOfferta
                 {
                     // The result array is [id, codice, prodotto] read from the first three cells
                     // of the clicked row.
-                    string val = dataGridView1[0, e.RowIndex].Value.ToString() + "~" + dataGridView1[1, e.RowIndex].Value.ToString() + "~" + dataGridView1[2, e.RowIndex].Value.ToString();
-                    string[] myResult = val.Split('~');
+                    string[] myResult = { dataGridView1[0, e.RowIndex].Value.ToString(), dataGridView1[1, e.RowIndex].Value.ToString(), dataGridView1[2, e.RowIndex].Value.ToString() };
 
                     Form1.risultato_scelta = myResult;
                     Close();
