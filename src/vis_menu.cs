@@ -53,14 +53,14 @@ namespace CreazioneOfferta
             buf.AppendLine(".testata4{text-align:center;font-weight:bold;font-size:16px;background-color:#ADD8E6;color:black;font-family:'Arial Narrow',Arial; }");
             buf.AppendLine(".testata5{text-align:center;font-weight:bold;font-size:14px;background-color:silver;color:white;font-family:'Arial Narrow',Arial; }");
             buf.AppendLine(".testata6{text-align:left;font-weight:bold;font-size:16px;background-color:#ADD8E6;color:black;font-family:'Arial Narrow',Arial; padding-left:15px;padding-top:2px;padding-bottom:2px;}");
-            buf.AppendLine(".campoDettaglio{text-align:left;font-weight:normal;font-size:14px;background-color:white;color:black;font-family:'Arial Narrow',Arial; padding-left:5px;padding-right;5px}");
-            buf.AppendLine(".campoDettaglio2{text-align:left;font-weight:normal;font-size:14px;background-color:white;color:black;font-family:'Arial Narrow',Arial; padding-left:5px;padding-right;5px;width:20%}"); 
+            buf.AppendLine(".campoDettaglio{text-align:left;font-weight:normal;font-size:14px;background-color:white;color:black;font-family:'Arial Narrow',Arial; padding-left:5px;padding-right:5px}");
+            buf.AppendLine(".campoDettaglio2{text-align:left;font-weight:normal;font-size:14px;background-color:white;color:black;font-family:'Arial Narrow',Arial; padding-left:5px;padding-right:5px;width:20%}"); 
 
             buf.AppendLine("</style>");
 
             // The same print link is emitted again after the table, so printing is reachable from
             // both ends of a long page.
-            buf.AppendLine("<div align='center' style='padding:20px;'><a href='javascript:window.print();' style='color:silver;font-family:\'Arial Narrow\',Arial; font-size:12px;'>stampa</a></div>");
+            buf.AppendLine("<div align='center' style='padding:20px;'><a href='javascript:window.print();' style='color:silver;font-family:\"Arial Narrow\",Arial; font-size:12px;'>stampa</a></div>");
 
             // Six columns: a day/meal label column followed by the five course columns.
             buf.Append("<table width='100%' border='1' style='border:solid silver 1px;border-collapse: collapse;'>");
@@ -184,7 +184,7 @@ namespace CreazioneOfferta
                                 buf.AppendLine("</tr>");
 
                                 // Blank row separating one meal from the next.
-                                buf.AppendLine("<tr><td colspan='6' style'height:40px;border-left:none;border-right:none'>&#160;</td></tr>");//spazio
+                                buf.AppendLine("<tr><td colspan='6' style='height:40px;border-left:none;border-right:none'>&#160;</td></tr>");//spazio
 
 
 
@@ -206,7 +206,7 @@ namespace CreazioneOfferta
                 }
                 // This row is outside the name check, so it is added once for every menu element,
                 // including those that did not match.
-                buf.AppendLine("<tr><td colspan='6' style'height:60px;border-left:none;border-right:none'>&#160;</td></tr>");//spazio
+                buf.AppendLine("<tr><td colspan='6' style='height:60px;border-left:none;border-right:none'>&#160;</td></tr>");//spazio
             }
 
 
@@ -218,7 +218,7 @@ namespace CreazioneOfferta
             buf.AppendLine("</table>");
 
 
-            buf.AppendLine("<div align='center' style='padding:20px;'><a href='javascript:window.print();' style='color:silver;font-family:\'Arial Narrow\',Arial; font-size:12px;'>stampa</a></div>");
+            buf.AppendLine("<div align='center' style='padding:20px;'><a href='javascript:window.print();' style='color:silver;font-family:\"Arial Narrow\",Arial; font-size:12px;'>stampa</a></div>");
 
             // The millisecond timestamp gives each load its own file in the executable's folder,
             // and earlier extractions are left on disk.
