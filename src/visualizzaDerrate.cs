@@ -80,8 +80,8 @@ namespace CreazioneOfferta
 			accesso_ai_dati a = new accesso_ai_dati();
 			// Sorted by categoria, sub_cat and prodotto, so products of the same category and
 			// subcategory sit together.
-			DataSet zzz = a.EseguiComandoSQL("select * from selDerrate order by categoria,sub_cat,prodotto");
-			if (zzz == null)
+			DataSet dsDerrate = a.EseguiComandoSQL("select * from selDerrate order by categoria,sub_cat,prodotto");
+			if (dsDerrate == null)
 			{
 				MessageBox.Show("errore in fase di lettura", "Attenzione!");
 				return;
@@ -163,13 +163,13 @@ namespace CreazioneOfferta
 			// so on.
 			string pariDispari = "dispari";
 			
-			foreach (DataRow riga in zzz.Tables[0].Rows)
+			foreach (DataRow riga in dsDerrate.Tables[0].Rows)
 			{
 				sb_html.AppendLine("<tr " + this.getTipoRiga(pariDispari, rigaDispari, rigaPari) + ">");
 				
 				// Starts at 1 and skips the result's first column; with 20 columns in selDerrate,
 				// this writes 19 cells, one per header title.
-				for (int t=1; t<zzz.Tables[0].Columns.Count; t++)
+				for (int t=1; t<dsDerrate.Tables[0].Columns.Count; t++)
 				{
 					sb_html.AppendLine("<td style='text-align:center;padding:8px;font-family:Trebuchet MS;font-size:12px;'>");
 						// Each value is HTML-encoded, so characters such as < and & in product
