@@ -244,11 +244,11 @@ namespace CreazioneOfferta
 			
 			string tutto = (indice_riga + "~" + id_ricetta + "~" + codice + "~" + descrizione);
 			
-			string[] poLaRe = tutto.Split('~');
+			string[] risultato = tutto.Split('~');
        		
 	 		// *****************************
 			// Ritorno il valore al form chiamante
-	 		Form1.risultato_scelta = poLaRe;
+	 		Form1.risultato_scelta = risultato;
 	 		// *****************************
 	 		
 	 		this.Close();
@@ -263,14 +263,14 @@ namespace CreazioneOfferta
 		/// </summary>
 		private void eseguiRicerca()
 		{
-			string t1 = "";
-			string t2 = "";
+			string filtroCodice = "";
+			string filtroNome = "";
 				// Single quotes are doubled, so ragu' becomes ragu'' inside the literal; the
 				// untrimmed text is used, so leading or trailing spaces take part in the match.
-				if (this.fcod.Text.Trim().Equals("")) {;} else {t1 = " and codice='" + this.fcod.Text.Replace("'", "''") + "' ";}
-				if (this.fdes.Text.Trim().Equals("")) {;} else {t2 = " and nomeRicetta like '%" + this.fdes.Text.Replace("'", "''") + "%' ";}
+				if (this.fcod.Text.Trim().Equals("")) {;} else {filtroCodice = " and codice='" + this.fcod.Text.Replace("'", "''") + "' ";}
+				if (this.fdes.Text.Trim().Equals("")) {;} else {filtroNome = " and nomeRicetta like '%" + this.fdes.Text.Replace("'", "''") + "%' ";}
 			accesso_ai_dati a = new accesso_ai_dati();
-			DataSet tabella = a.EseguiComandoSQL("select * from Ricette where categoriaRicetta='" + categoriaRicetta + "' " + t1 + " " + t2 + " order by nomeRicetta asc");
+			DataSet tabella = a.EseguiComandoSQL("select * from Ricette where categoriaRicetta='" + categoriaRicetta + "' " + filtroCodice + " " + filtroNome + " order by nomeRicetta asc");
 			// Clearing first keeps a repeated search from appending to the previous results.
 			this.dataGridView1.Rows.Clear();
 			if (tabella == null)
@@ -329,20 +329,16 @@ namespace CreazioneOfferta
 		       		string descrizione = this.dataGridView1[2, e.RowIndex].Value.ToString();
 		       	
 		       		
-		       		string indice_riga = "";
-		       		
-		       		indice_riga = indiceRigaTabella;	// Setto a priori l'indice di riga di tabella
-		       		
             		// Example: row index 4 with recipe 12, code P01 and name Lasagne gives the
             		// array {"4", "12", "P01", "Lasagne"}.
-            		string[] poLaRe = {indice_riga, id_ricetta, cod, descrizione};
+            		string[] risultato = {indiceRigaTabella, id_ricetta, cod, descrizione};
             		
             		
             		
        		
 	 		// *****************************
 			// Ritorno il valore al form chiamante
-	 		Form1.risultato_scelta = poLaRe;
+	 		Form1.risultato_scelta = risultato;
 	 		// *****************************
 	 		
 	 		this.Close();
