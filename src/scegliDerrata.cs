@@ -64,8 +64,8 @@ namespace CreazioneOfferta
         /// </summary>
         private void eseguiRicerca()
         {
-            string single_code = "";
-            string singl_des = "";
+            string cod = "";
+            string prodotto = "";
             string categoria = "";
             string marchio = "";
             string subcat = "";
@@ -77,12 +77,12 @@ namespace CreazioneOfferta
 
                 // Single quotes are doubled to stay inside the literal, and * becomes the LIKE
                 // wildcard, so "PAS*" gives codice like 'PAS%'.
-                single_code = " and codice like '" + fcod.Text.Replace("'", "''").Replace("*", "%") + @"' ";
+                cod = " and codice like '" + fcod.Text.Replace("'", "''").Replace("*", "%") + @"' ";
             }
             if (!fdes.Text.Trim().Equals(""))
             {
 
-                singl_des = " and prodotto like '" + fdes.Text.Replace("'", "''").Replace("*", "%") + @"' ";
+                prodotto = " and prodotto like '" + fdes.Text.Replace("'", "''").Replace("*", "%") + @"' ";
             }
 
 
@@ -115,7 +115,7 @@ namespace CreazioneOfferta
 
 
 
-            ds = acc.EseguiComandoSQL("select * from derrate where 1=1 " + single_code + singl_des + categoria + subcat + marchio + " ");
+            ds = acc.EseguiComandoSQL("select * from derrate where 1=1 " + cod + prodotto + categoria + subcat + marchio + " ");
 
 
             // Results replace the previous rows.
