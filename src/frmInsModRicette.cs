@@ -530,15 +530,13 @@ namespace CreazioneOfferta
 
         public frmInsModRicette()
         {
-            string cr = ";PRIMO;SECONDO;CONTORNO;FRUTTA;DESSERT";
-            categoriaRicetta = cr.Split(';');
+            categoriaRicetta = ";PRIMO;SECONDO;CONTORNO;FRUTTA;DESSERT".Split(';');
              InitializeComponent();
         }
 
         public frmInsModRicette(string idricetta)
         {
-            string cr = ";PRIMO;SECONDO;CONTORNO;FRUTTA;DESSERT";
-            categoriaRicetta = cr.Split(';');
+            categoriaRicetta = ";PRIMO;SECONDO;CONTORNO;FRUTTA;DESSERT".Split(';');
             idRicetta = idricetta;
             InitializeComponent();
         }
@@ -568,11 +566,9 @@ namespace CreazioneOfferta
             }
         }
 
-        string VXdb(string valIn)
+        string valorePerDb(string valIn)
         {
-            string res = "";
-            res = valIn.Replace("'", "''");
-            return res;
+            return valIn.Replace("'", "''");
         }
 
         void caricaTabellaIngredienti()
@@ -734,7 +730,7 @@ namespace CreazioneOfferta
             }
         }
 
-        void inserisciIngreditenti()
+        void inserisciIngredienti()
         {
             ingrediente.salvaIngredienti(ElencoIngredienti, this.idRicetta);
         }
@@ -837,9 +833,9 @@ namespace CreazioneOfferta
 
             string sql = string .Format ("insert into Ricette (categoriaRicetta,codice,nomeRicetta,perCeliaci,perVegetariani,perVegani,conformeHALAL,conformeKASHER,presenzaCarneMucca,presenzaCarneMaiale,clas1,clas2)" +
                 "values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}','{11}')",
-                VXdb (t1.Text),
-                VXdb (t2.Text),
-                VXdb (t3.Text),
+                valorePerDb(t1.Text),
+                valorePerDb(t2.Text),
+                valorePerDb(t3.Text),
                 cb5.Text,
                 cb6.Text,
                 cb7.Text,
@@ -847,8 +843,8 @@ namespace CreazioneOfferta
                 cb9.Text,
                 cb10.Text,
                 cb11.Text,
-                 VXdb (clas1.Text),
-                 VXdb (clas2.Text)
+                 valorePerDb(clas1.Text),
+                 valorePerDb(clas2.Text)
                 );
 
             string errore = "";
@@ -861,7 +857,7 @@ namespace CreazioneOfferta
                 DataSet ds = new accesso_ai_dati().EseguiComandoSQL("select max(id) from Ricette");
                 string id = ds.Tables[0].Rows[0][0].ToString();
                 idRicetta = id;
-                inserisciIngreditenti();
+                inserisciIngredienti();
                 MessageBox.Show("Ricetta inserita con successo", "info");
             }
             else
@@ -891,9 +887,9 @@ namespace CreazioneOfferta
                 "presenzaCarneMaiale='{9}'," +
                 "clas1='{10}'," +
                 "clas2='{11}' where id={12}",
-                VXdb (t1.Text),
-                VXdb (t2.Text),
-                VXdb (t3.Text),
+                valorePerDb(t1.Text),
+                valorePerDb(t2.Text),
+                valorePerDb(t3.Text),
                 cb5.Text,
                 cb6.Text,
                 cb7.Text,
@@ -901,8 +897,8 @@ namespace CreazioneOfferta
                 cb9.Text,
                 cb10.Text,
                 cb11.Text,
-                 VXdb (clas1.Text),
-                 VXdb (clas2.Text),
+                 valorePerDb(clas1.Text),
+                 valorePerDb(clas2.Text),
                 idRicetta
                 );
 
@@ -912,7 +908,7 @@ namespace CreazioneOfferta
             if (errore.Equals(""))
             {
                 ret = true;
-                inserisciIngreditenti();
+                inserisciIngredienti();
                 MessageBox.Show("Ricetta modificata con successo", "info");
             }
             else
@@ -1029,8 +1025,6 @@ namespace CreazioneOfferta
 
         void verificaVisualizzazioneClassificazione()
         {
-            string val = t1.Text;
-            
             //mostra solo per:
             // - primo
             // - secondo
@@ -1094,23 +1088,20 @@ namespace CreazioneOfferta
 
             accesso_ai_dati db = new accesso_ai_dati();
             DataSet ds;
-            DataRow r;
             if (t1.Text.Trim().ToUpper().Equals("PRIMO"))
             {
                 ds = db.EseguiComandoSQL("select * from classificazioneRicetta where portata = '" + t1.Text.Trim().Replace("'", "''") + "' and classificazione =1");
                 if (ds == null) return;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    r = row;
-                    clas1.Items.Add(r[2].ToString()+") "+  r[3].ToString());
+                    clas1.Items.Add(row[2].ToString()+") "+  row[3].ToString());
                 } 
 
                 ds = db.EseguiComandoSQL("select * from classificazioneRicetta where portata = '" + t1.Text.Trim().Replace("'", "''") + "' and classificazione =2");
                 if (ds == null) return;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    r = row;
-                    clas2.Items.Add(r[2].ToString()+") "+  r[3].ToString());
+                    clas2.Items.Add(row[2].ToString()+") "+  row[3].ToString());
                 } 
             }
             if (t1.Text.Trim().ToUpper().Equals("SECONDO"))
@@ -1119,8 +1110,7 @@ namespace CreazioneOfferta
                 if (ds == null) return;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    r = row;
-                    clas1.Items.Add(r[2].ToString() + ") " + r[3].ToString());
+                    clas1.Items.Add(row[2].ToString() + ") " + row[3].ToString());
                 } 
 
                
@@ -1131,8 +1121,7 @@ namespace CreazioneOfferta
                 if (ds == null) return;
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    r = row;
-                    clas1.Items.Add(r[2].ToString() + ") " + r[3].ToString());
+                    clas1.Items.Add(row[2].ToString() + ") " + row[3].ToString());
                 } 
 
                 
