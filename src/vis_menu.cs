@@ -67,7 +67,7 @@ namespace CreazioneOfferta
 
             // Takes the first struttura element anywhere in the document; its nomeMensa attribute
             // only feeds the window title.
-            string nomeMensa = xdoc.SelectSingleNode("//struttura").Attributes["nomeMensa"].Value.ToString();
+            string nomeMensa = xdoc.SelectSingleNode("//struttura").Attributes["nomeMensa"].Value;
             this.Text = "Visualizzazione menu' mensa della facoltà di " + nomeMensa;
 
             // "//menu" matches menu elements at any depth, and every one whose description matches
@@ -75,7 +75,7 @@ namespace CreazioneOfferta
             XmlNodeList ListaMenu = xdoc.SelectNodes("//menu");
             foreach (XmlNode menu in ListaMenu)
             {
-                string nomeMenu = menu.Attributes["descrizioneMenu"].Value.ToString();
+                string nomeMenu = menu.Attributes["descrizioneMenu"].Value;
                 // For example, " pranzo " matches "PRANZO" because both sides are trimmed and
                 // upper-cased.
                 if (nomeMenu.Trim().ToUpper().Equals(tipoMenuDaVisualizzare.Trim().ToUpper()))
@@ -88,7 +88,7 @@ namespace CreazioneOfferta
 
                     foreach (XmlNode settimana in ListaSettimane)
                     {
-                        string nomeSettimana = settimana.Attributes["nomeSettimana"].Value.ToString();
+                        string nomeSettimana = settimana.Attributes["nomeSettimana"].Value;
                         // The week name is followed by " Settimana", so "Prima" is shown as "Prima
                         // Settimana".
                         buf.AppendLine("<tr><td colspan='6' class='testata2'>" + nomeSettimana + " Settimana</td></tr>");
@@ -98,12 +98,12 @@ namespace CreazioneOfferta
                         {
                             // Days get no row of their own; the expanded day name is repeated in
                             // the header of each of that day's meals.
-                            string nomeGiorno = giorno.Attributes["nomeGiorno"].Value.ToString();
+                            string nomeGiorno = giorno.Attributes["nomeGiorno"].Value;
 
                             XmlNodeList ListaPasti = giorno.SelectNodes("pasti/pasto");
                             foreach (XmlNode pasto in ListaPasti)
                             {
-                                string nomePasto = pasto.Attributes["nomePasto"].Value.ToString();
+                                string nomePasto = pasto.Attributes["nomePasto"].Value;
                                 // The five headings are in the same order as the five course cells
                                 // emitted below, and the two must stay aligned.
                                 buf.AppendLine("<tr><td class='testata6'>" + getNomeIntero(nomeGiorno) + "<br/>" + nomePasto + "</td><td class='testata4'>PRIMI</td><td class='testata4'>SECONDI</td><td class='testata4'>CONTORNI</td><td class='testata4'>FRUTTA</td><td class='testata4'>DESSERT</td></tr>");
@@ -129,7 +129,7 @@ namespace CreazioneOfferta
                                 // collapsing.
                                 foreach (XmlNode primo in ListaPrimi)
                                 {
-                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" +getHtml(primo.Attributes["codiceRicetta"].Value.ToString())+ "&#160;</td><td class='campoDettaglio'>" + getHtml(primo.Attributes["descrizioneRicetta"].Value.ToString())+ "&#160;</td></tr>");
+                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" +getHtml(primo.Attributes["codiceRicetta"].Value)+ "&#160;</td><td class='campoDettaglio'>" + getHtml(primo.Attributes["descrizioneRicetta"].Value)+ "&#160;</td></tr>");
 
                                 }
                                 buf.AppendLine("</table>");
@@ -142,7 +142,7 @@ namespace CreazioneOfferta
                                 buf.AppendLine("<tr><td class='testata5'>Codice</td><td class='testata5'>Ricetta</td></tr>");
                                 foreach (XmlNode secondo in ListaSecondi)
                                 {
-                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" + getHtml(secondo.Attributes["codiceRicetta"].Value.ToString())+ "&#160;</td><td class='campoDettaglio'>" + getHtml(secondo.Attributes["descrizioneRicetta"].Value.ToString())+ "&#160;</td></tr>");
+                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" + getHtml(secondo.Attributes["codiceRicetta"].Value)+ "&#160;</td><td class='campoDettaglio'>" + getHtml(secondo.Attributes["descrizioneRicetta"].Value)+ "&#160;</td></tr>");
 
                                 }
                                 buf.AppendLine("</table>");
@@ -153,7 +153,7 @@ namespace CreazioneOfferta
                                 buf.AppendLine("<tr><td class='testata5'>Codice</td><td class='testata5'>Ricetta</td></tr>");
                                 foreach (XmlNode contorno in ListaContorni)
                                 {
-                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" + getHtml(contorno.Attributes["codiceRicetta"].Value.ToString())+ "&#160;</td><td class='campoDettaglio'>" + getHtml(contorno.Attributes["descrizioneRicetta"].Value.ToString())+ "&#160;</td></tr>");
+                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" + getHtml(contorno.Attributes["codiceRicetta"].Value)+ "&#160;</td><td class='campoDettaglio'>" + getHtml(contorno.Attributes["descrizioneRicetta"].Value)+ "&#160;</td></tr>");
 
                                 }
                                 buf.AppendLine("</table>");
@@ -164,7 +164,7 @@ namespace CreazioneOfferta
                                 buf.AppendLine("<tr><td class='testata5'>Codice</td><td class='testata5'>Ricetta</td></tr>");
                                 foreach (XmlNode frutta in ListaFrutta)
                                 {
-                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" + getHtml(frutta.Attributes["codiceRicetta"].Value.ToString())+ "&#160;</td><td class='campoDettaglio'>" + getHtml(frutta.Attributes["descrizioneRicetta"].Value.ToString())+ "&#160;</td></tr>");
+                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" + getHtml(frutta.Attributes["codiceRicetta"].Value)+ "&#160;</td><td class='campoDettaglio'>" + getHtml(frutta.Attributes["descrizioneRicetta"].Value)+ "&#160;</td></tr>");
 
                                 }
                                 buf.AppendLine("</table>");
@@ -175,7 +175,7 @@ namespace CreazioneOfferta
                                 buf.AppendLine("<tr><td class='testata5'>Codice</td><td class='testata5'>Ricetta</td></tr>");
                                 foreach (XmlNode dessert in ListaDessert)
                                 {
-                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" + getHtml(dessert.Attributes["codiceRicetta"].Value.ToString())+ "&#160;</td><td class='campoDettaglio'>" + getHtml(dessert.Attributes["descrizioneRicetta"].Value.ToString()) + "&#160;</td></tr>");
+                                    buf.AppendLine("<tr><td class='campoDettaglio2'>" + getHtml(dessert.Attributes["codiceRicetta"].Value)+ "&#160;</td><td class='campoDettaglio'>" + getHtml(dessert.Attributes["descrizioneRicetta"].Value) + "&#160;</td></tr>");
 
                                 }
                                 buf.AppendLine("</table>");
@@ -264,11 +264,7 @@ namespace CreazioneOfferta
         /// </summary>
         private string getHtml(string ingresso)
         {
-            string ritorno = "";
-
-            ritorno = System.Net.WebUtility.HtmlEncode(ingresso);
-
-            return ritorno;
+            return System.Net.WebUtility.HtmlEncode(ingresso);
         
         }
 
