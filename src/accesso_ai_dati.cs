@@ -88,14 +88,13 @@ namespace CreazioneOfferta
         /// </summary>
         public DataSet EseguiComandoSQL(string sqlString)
         {
-            string sql = sqlString;
             DataSet ds = new DataSet();
             OleDbConnection con = cn();
 
             try
             {
                 //Creazione dell'oggetto OleDbDataAdapter
-                OleDbCommand cmd = new OleDbCommand(sql, con);
+                OleDbCommand cmd = new OleDbCommand(sqlString, con);
                 OleDbDataAdapter da = new OleDbDataAdapter(cmd);
                 da.Fill(ds);
             }
@@ -118,14 +117,13 @@ namespace CreazioneOfferta
         {
             // Stays empty when the query succeeds.
             msg = "";
-            string sql = sqlString;
             DataSet ds = new DataSet();
             OleDbConnection con = cn();
 
             try
             {
                 //Creazione dell'oggetto OleDbDataAdapter
-                OleDbCommand cmd = new OleDbCommand(sql, con);
+                OleDbCommand cmd = new OleDbCommand(sqlString, con);
                 OleDbDataAdapter da = new OleDbDataAdapter(cmd);
                 da.Fill(ds);
             }
