@@ -1,9 +1,9 @@
 /*
  * Runs SQL queries against an Access database file, by default db.mdb beside the running assembly,
  * and returns the results as a DataSet. Every query opens its own OleDb connection through cn()
- * and closes it in a finally block, so instances keep no connection between calls. Every
- * EseguiComandoSQL overload returns null when the query fails; the second also passes back the
- * error text, and the third binds ? parameters by position. The two static XML documents are
+ * and closes it in a finally block, so instances keep no connection between calls. Both
+ * EseguiComandoSQL overloads return null when the query fails; the first also binds ? parameters
+ * by position, and the second passes back the error text. The two static XML documents are
  * shared by all code in the process.
  */
 using System;
@@ -84,9 +84,10 @@ namespace CreazioneOfferta
 
 
         /// <summary>
-        /// Esegue una query di selezione
+        /// Esegue una query di selezione, con gli eventuali parametri posizionali (?) passati
+        /// nell'ordine in cui compaiono
         /// </summary>
-        public DataSet EseguiComandoSQL(string sqlString)
+        public DataSet EseguiComandoSQL(string sqlString, params object[] parametri)
         {
             DataSet ds = new DataSet();
             OleDbConnection con = cn();
@@ -95,6 +96,10 @@ namespace CreazioneOfferta
             {
                 //Creazione dell'oggetto OleDbDataAdapter
                 OleDbCommand cmd = new OleDbCommand(sqlString, con);
+                foreach (object parametro in parametri)
+                {
+                    cmd.Parameters.AddWithValue("?", parametro);
+                }
                 OleDbDataAdapter da = new OleDbDataAdapter(cmd);
                 da.Fill(ds);
             }
@@ -135,36 +140,6 @@ namespace CreazioneOfferta
 
 
 
-            }
-            finally
-            {
-                //chiusura della connessione al DB
-                con.Close();
-            }
-            return ds;
-        }
-
-        /// <summary>
-        /// Esegue una query con parametri posizionali (?), passati nell'ordine in cui compaiono
-        /// </summary>
-        public DataSet EseguiComandoSQL(string sqlString, params object[] parametri)
-        {
-            DataSet ds = new DataSet();
-            OleDbConnection con = cn();
-
-            try
-            {
-                OleDbCommand cmd = new OleDbCommand(sqlString, con);
-                foreach (object parametro in parametri)
-                {
-                    cmd.Parameters.AddWithValue("?", parametro);
-                }
-                OleDbDataAdapter da = new OleDbDataAdapter(cmd);
-                da.Fill(ds);
-            }
-            catch (Exception)
-            {
-                ds = null;
             }
             finally
             {
